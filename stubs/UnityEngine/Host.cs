@@ -61,6 +61,8 @@ namespace UnityEngine
                 if (Runs(s) && !s.started) { s.started = true; Call(s, "Start"); }
             foreach (MonoBehaviour s in scripts)
                 if (Runs(s)) Call(s, "Update");
+            // A frame's float clock may fall a hair short of a wait's end; the tolerance keeps the
+            // wait to its frame.
             foreach (Coroutine c in routines.ToArray())
                 if (c.frame < frameCount && Time.time >= c.at - 1e-4f) Step(c);
             drawn.Clear();
