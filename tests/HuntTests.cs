@@ -99,23 +99,6 @@ public class HuntTests : Scene
     }
 
     [Fact]
-    public void AtZeroHealthItDiesOnceAndCountsTheKillThreeSecondsLater()
-    {
-        PredatorFighting2 creature = Creature(200, 500);
-        Host.Frame();
-        PredatorFighting2.healthenemy6 = 0;
-        Hit_Body.name = "Dragon1";
-        Host.Run(2.9f);
-        Assert.Equal("death", animation.playing);
-        Assert.Equal(0, DragonCounter.killeddragon);
-        Assert.Equal(0, Drawn(creature.healthtexture).rect.width);
-        Host.Run(5);
-        Assert.Equal(1, DragonCounter.killeddragon);
-        Assert.Equal(1, Played(creature.deathsound));
-        Assert.Equal(new[] { "death" }, animation.played.SkipWhile(a => a != "death"));
-    }
-
-    [Fact]
     public void HitLabelsShowForTwoSeconds()
     {
         Creature(200, 500);
@@ -127,17 +110,6 @@ public class HuntTests : Scene
         Host.Run(0.2f);
         Assert.Null(Drawn("Body Shoot"));
         Assert.Null(Drawn("Head Shoot"));
-    }
-
-    [Fact]
-    public void WhileTheGameIsOverItNeitherMovesNorDrains()
-    {
-        PredatorFighting2 creature = Creature(10, 500);
-        GUI_Controller.gameover = BulletHit.hitbullet = true;
-        Host.Run(2);
-        Assert.Equal(new Vector3(0, 5, 0), creature.transform.position);
-        Assert.Equal(100, PlayerHealth.playerhealth);
-        Assert.Null(Drawn(creature.healthtexture));
     }
 
     guiscript Hunt()
@@ -186,31 +158,48 @@ public class HuntTests : Scene
     }
 
     [Fact]
-    public void GameOverOffersRetryAndMenu()
+    public void GameOverHoldsTheCreatureAndOffersRetryAndMenu()
     {
+        PredatorFighting2 creature = Creature(10, 500);
         guiscript hunt = Hunt();
         Press(512 - 150, 384 + 110, 300, 100);
-        guiscript.gameover = true;
-        Host.Frame();
+        guiscript.gameover = BulletHit.hitbullet = true;
+        Vector3 held = creature.transform.position;
+        Host.Run(2);
+        Assert.Equal(held, creature.transform.position);
+        Assert.Equal(100, PlayerHealth.playerhealth);
+        Assert.Null(Drawn(creature.healthtexture));
         Assert.NotNull(Drawn(hunt.failedtext));
         Press(512 - 220, 384 - 100, 333, 109);
         Press(512 - 220, 384 + 10, 333, 109);
         Assert.Equal(new object[] { 2, "LevelSelection" }, Host.loads);
     }
 
+    // The creature of the hunt dies; guiscript counts its kill, stops the countdown and succeeds.
     [Fact]
-    public void KillingEveryTargetStopsTheTimerAndSucceedsThreeSecondsLater()
+    public void AtZeroHealthItDiesOnceAndTheHuntCountsTheKillThreeSecondsLater()
     {
+        PredatorFighting2 creature = Creature(200, 500);
         Hunt();
+        guiscript.animal = 1;
         Press(512 - 150, 384 + 110, 300, 100);
         Host.Run(1.5f);
-        guiscript.killed = 4;
+        PredatorFighting2.healthenemy6 = 0;
+        Hit_Body.name = "Dragon1";
         Host.Run(2.9f);
-        Assert.NotNull(Drawn("14"));
-        Assert.NotNull(Drawn("4 / 4"));
+        Assert.Equal("death", animation.playing);
+        Assert.NotNull(Drawn("0 / 1"));
+        Assert.Equal(0, Drawn(creature.healthtexture).rect.width);
+        Host.Run(0.2f);
+        Assert.NotNull(Drawn("1 / 1"));
+        Assert.NotNull(Drawn("11"));
+        Host.Run(2.9f);
+        Assert.NotNull(Drawn("11"));
         Assert.False(guiscript.missionsuccess);
         Host.Run(0.2f);
         Assert.True(guiscript.missionsuccess);
+        Assert.Equal(1, Played(creature.deathsound));
+        Assert.Equal(new[] { "death" }, animation.played.SkipWhile(a => a != "death"));
 
         Host.Key(KeyCode.Escape);
         Assert.False(Host.quit);

@@ -17,10 +17,10 @@ public abstract class Scene
         LevelSelection.day = true;
         BulletHit.hitbullet = Hit_Body.hitbody = Hit_Body.bodytext = Hit_Head.headtext = false;
         Hit_Body.name = null;
-        GUI_Controller.gameover = fire.playerdeath = movement.isAttacked = score.doublescore = false;
+        guiscript.gameover = fire.playerdeath = movement.isAttacked = score.doublescore = false;
         PlayerController.playerDeath = false;
         PlayerController.playerhealth = PlayerHealth.playerhealth = 100;
-        DragonCounter.killeddragon = 0;
+        guiscript.killed = 0;
         gui.missioncomplete = gui.gameover = false;
         gui.resume = true;
     }

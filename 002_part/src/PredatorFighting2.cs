@@ -73,7 +73,7 @@ public class PredatorFighting2 : MonoBehaviour
 		
 		//=======================following code is for checking hit by bullet=======================================
 		//=================also following code is for attack mode==================================================
-		if (GUI_Controller.gameover == false) {	
+		if (guiscript.gameover == false) {	
 			
 			
 			
@@ -299,7 +299,7 @@ public class PredatorFighting2 : MonoBehaviour
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);  
 		
 		
-		if (GUI_Controller.gameover == false) {
+		if (guiscript.gameover == false) {
 			if (healthenemy6 > 0) {
 				// 2.3 px per point, so 100 health draws 230 px.
 				healthbarsize = healthenemy6*2.3f;
@@ -470,7 +470,7 @@ public class PredatorFighting2 : MonoBehaviour
 		
 		yield return new WaitForSeconds (3f);
 		// The kill is counted 3 s after the death animation starts.
-		DragonCounter.killeddragon+=1;
+		guiscript.killed+=1;
 		animstate = false;
 		
 	}
