@@ -191,12 +191,8 @@ public class FightTests : Scene
         Assert.All(bars, b => Assert.Equal(200, Drawn(b.healthbar).rect.width));
         movement.isAttacked = true;
         Host.Run(1);
-        Assert.Equal(188, Drawn(bars[0].healthbar).rect.width, 2);
-        Assert.Equal(200, Drawn(bars[0].healthbar1).rect.width);
-        Assert.Equal(200, Drawn(bars[1].healthbar).rect.width);
-        Assert.Equal(188, Drawn(bars[1].healthbar1).rect.width, 2);
-        Assert.Equal(200, Drawn(bars[2].healthbar).rect.width);
-        Assert.Equal(200, Drawn(bars[2].healthbar1).rect.width);
+        Assert.All(bars, b => Assert.Equal(188, Drawn(b.healthbar).rect.width, 2));
+        Assert.All(bars, b => Assert.Equal(188, Drawn(b.healthbar1).rect.width, 2));
     }
 
     [Fact]

@@ -158,6 +158,19 @@ public class HuntTests : Scene
     }
 
     [Fact]
+    public void WhenTheCountdownRunsOutTheHuntIsLost()
+    {
+        guiscript hunt = Hunt();
+        Press(512 - 150, 384 + 110, 300, 100);
+        Host.Run(14.5f);
+        Assert.NotNull(Drawn("1"));
+        Assert.False(guiscript.gameover);
+        Host.Run(1);
+        Assert.True(guiscript.gameover);
+        Assert.NotNull(Drawn(hunt.failedtext));
+    }
+
+    [Fact]
     public void GameOverHoldsTheCreatureAndOffersRetryAndMenu()
     {
         PredatorFighting2 creature = Creature(10, 500);

@@ -43,6 +43,7 @@ public class MenuTests : Scene
         bgmusic music = Make<bgmusic>("Music");
         music.bgmusicaud = new AudioClip { length = 2 };
         AudioSource audio = music.gameObject.AddComponent<AudioSource>();
+        audio.clip = new AudioClip { length = 2 };
         PlayerPrefs.SetInt("Music", 1);
         Host.Frame();
         Assert.True(audio.isPlaying);

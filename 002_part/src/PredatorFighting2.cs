@@ -104,10 +104,8 @@ public class PredatorFighting2 : MonoBehaviour
 				// animstate makes the death sound, animation and counter coroutine start only
 				// once.
 				if (animstate == true) {
-					if (soundstatus == true) {
-						audio.PlayOneShot(deathsound);
-						soundstatus = false;
-					}
+					audio.PlayOneShot(deathsound);
+					soundstatus = false;
 					
 					myTransform.animation.Play ("death");
 					

@@ -12,7 +12,7 @@ public class bgmusic : MonoBehaviour {
 		// Restarts the clip whenever it stops while Music is 1; any other value stops it.
 		if (PlayerPrefs.GetInt ("Music") == 1) {
 			if (!audio.isPlaying) {
-				audio.PlayOneShot (bgmusicaud);
+				audio.clip = bgmusicaud;
 				audio.Play ();
 			}
 		} else {

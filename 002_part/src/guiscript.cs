@@ -107,6 +107,11 @@ public class guiscript : MonoBehaviour
             // the limit.
             timeCount = ((int)Time.time - a);
             timeCount = time_Limit - timeCount;
+            // Time has run out before the kill target was reached: the hunt is lost.
+            if (timeCount <= 0)
+            {
+                gameover = true;
+            }
         }
     }
 

@@ -9,8 +9,9 @@ public class health : MonoBehaviour
     public Transform mytransform;
     public Texture healthbar;
     public Texture healthbg;
-    private float playerhealth;
-    private float enemyhealth;
+    // Shared by the player's and the enemy's instance, so each draws the other's real health.
+    private static float playerhealth;
+    private static float enemyhealth;
     public Texture healthbar1;
     public Texture healthbg1;
     Vector3 scale;

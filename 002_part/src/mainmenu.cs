@@ -57,10 +57,10 @@ public class mainmenu : MonoBehaviour
     }
     IEnumerator waitforloading()
     {
+        audio.PlayOneShot(sound1);
         yield return new WaitForSeconds(1);
         Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
         Handheld.StartActivityIndicator();
         Application.LoadLevel("levelselection1");
-        audio.PlayOneShot(sound1);
     }
 }
