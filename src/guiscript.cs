@@ -39,7 +39,7 @@ public class guiscript : MonoBehaviour
     public Texture bar;
     public int loadlevel;
     public int savedlevel;
-    int a;
+    int startTime;
     private int timeCount;
 
     public static bool time = true;
@@ -97,15 +97,16 @@ public class guiscript : MonoBehaviour
         }
         if (start == true)
         {
-            // While the hint screen is shown, a follows the clock so that the countdown starts
-            // from the press of Start. For example, a=12 and Time.time 20.4 gives 15-(20-12)=7.
-            a = (int)Time.time;
+            // While the hint screen is shown, startTime follows the clock so that the countdown
+            // starts from the press of Start. For example, startTime=12 and Time.time 20.4 gives
+            // 15-(20-12)=7.
+            startTime = (int)Time.time;
         }
         else if (time == true)
         {
             // Time.time is scaled time, so seconds spent at timeScale 0 are not counted against
             // the limit.
-            timeCount = ((int)Time.time - a);
+            timeCount = ((int)Time.time - startTime);
             timeCount = time_Limit - timeCount;
             // Time has run out before the kill target was reached: the hunt is lost.
             if (timeCount <= 0)
