@@ -61,7 +61,7 @@ public GUISkin skinn;
 		// LevelSelection.day is a static flag that picks both this background and the scene each
 		// level opens. The background comes first so the buttons drawn later sit on top of it.
 		if(LevelSelection.day)
-		GUI.Box(new Rect(0,0,1024,768),"");
+		GUI.Box(new Rect(0,0,originalWidth,originalHeight),"");
 		else if(!LevelSelection.day)
 		GUI.DrawTexture(new Rect (0,0,originalWidth,originalHeight), nighttexture);
 		

@@ -58,7 +58,7 @@ public class Levels2 : MonoBehaviour {
 		// The static day flag chooses the plain skinned box or the night texture. The scene loaded
 		// below follows the same flag.
 		if(LevelSelection.day)		
-		GUI.Box(new Rect(0,0,1024,768),"");
+		GUI.Box(new Rect(0,0,originalWidth,originalHeight),"");
 		else if(!LevelSelection.day)
 		GUI.DrawTexture(new Rect (0,0,originalWidth,originalHeight), nighttexture);
 		
