@@ -64,7 +64,6 @@ public class PredatorFighting2 : MonoBehaviour
 		//===================following code is for keeping the enemy on the terrain==================================
 		
 		Vector3 enemy = myTransform.position;
-		float enemyscale = myTransform.localScale.y/12f;
 		// Snaps the height to the terrain every frame so that walking forward never leaves the
 		// ground.
 		myTransform.position = new Vector3 (enemy.x, Terrain.activeTerrain.SampleHeight(enemy) ,enemy.z);

@@ -5,7 +5,6 @@ namespace UnityEngine
     {
         public Vector3 position;
         public Quaternion rotation = Quaternion.identity;
-        public Vector3 localScale = Vector3.one;
 
         public Vector3 forward { get { return rotation * Vector3.forward; } }
     }
